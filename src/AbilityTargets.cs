@@ -1,0 +1,7 @@
+namespace com.torvinex.wolf.config
+{
+	public enum AbilityTargets
+	{
+		Enemy = 0,
+	}
+}

@@ -1,0 +1,7 @@
+namespace com.torvinex.wolf.config
+{
+	public class AbilityTemplate
+	{
+		public string id = string.Empty;
+	}
+}

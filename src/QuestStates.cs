@@ -1,0 +1,7 @@
+namespace com.torvinex.wolf.config
+{
+	public enum QuestStates
+	{
+		Hidden = 0,
+	}
+}

@@ -1,0 +1,7 @@
+namespace com.torvinex.wolf.config
+{
+	public class QuestTemplate
+	{
+		public string id = string.Empty;
+	}
+}

@@ -1,0 +1,6 @@
+namespace com.torvinex.wolf.config
+{
+	public enum TimedThemeType
+	{
+	}
+}

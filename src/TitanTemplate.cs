@@ -1,0 +1,7 @@
+namespace com.torvinex.wolf.config
+{
+	public class TitanTemplate
+	{
+		public string id = string.Empty;
+	}
+}
