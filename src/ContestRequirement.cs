@@ -59,7 +59,7 @@ namespace com.torvinex.wolf.config
             else
             {
                 if (maxTimesPlayed != 0) _output.Write(1, maxTimesPlayed);
-                if (contestType != 0) _output.Write(2, (uint)contestType);
+                if (contestType != ContestType.ContestTypeUnknown) _output.Write(2, (uint)contestType);
                 // Each stage is written as a separate key-3 entry in array order. An empty or null
                 // array writes nothing, which reads back as an empty array.
                 if (requiredStages != null && requiredStages.Length > 0) { for (int i = 0, imax = requiredStages.Length; i < imax; ++i) { _output.Write(3, (uint)requiredStages[i]); } }

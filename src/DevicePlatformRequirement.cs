@@ -54,7 +54,7 @@ namespace com.torvinex.wolf.config
             {
                 // Only a nonzero platform value is written. When key 1 is absent, the reader keeps
                 // the initializer.
-                if (Platform != 0) _output.Write(1, (uint)Platform);
+                if (Platform != DevicePlatform.UnknownPlatform) _output.Write(1, (uint)Platform);
             }
         }
         #endregion

@@ -54,7 +54,7 @@ namespace com.torvinex.wolf.config
             {
                 // Only a nonzero element value is written. When key 1 is absent, the reader keeps
                 // the initializer.
-                if (materialElement != 0) _output.Write(1, (uint)materialElement);
+                if (materialElement != TitanElementType.TitanElementFire) _output.Write(1, (uint)materialElement);
             }
         }
         #endregion

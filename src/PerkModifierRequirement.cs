@@ -57,7 +57,7 @@ namespace com.torvinex.wolf.config
             {
                 // A zero modifier value is not written. The reader keeps the initializer when key
                 // 1 is absent.
-                if (perkModifier != 0) _output.Write(1, (uint)perkModifier);
+                if (perkModifier != PerkModifierType.Unassigned) _output.Write(1, (uint)perkModifier);
                 if (valueRange != null) _output.Write(2, valueRange);
             }
         }

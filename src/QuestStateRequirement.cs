@@ -75,7 +75,7 @@ namespace com.torvinex.wolf.config
                 if (!string.IsNullOrEmpty(quest_id)) _output.Write(1, quest_id);
                 // An empty id and a zero state are omitted. When a key is missing, the reader
                 // keeps the initializer.
-                if (state != 0) _output.Write(2, (uint)state);
+                if (state != QuestStates.Hidden) _output.Write(2, (uint)state);
             }
         }
         #endregion

@@ -49,7 +49,7 @@ namespace com.torvinex.wolf.config {
                 _wbase = false;
             } else {
                 // Zero, the default NoHud, is omitted.
-                if(type != 0) {
+                if(type != HudType.NoHud) {
                     _output.Write(5, (uint)type);
                 }
                 // canExit defaults to true, so only false is written.

@@ -56,7 +56,7 @@ namespace com.torvinex.wolf.config {
                     _output.Write(2, replayId);
                 }
                 // Zero, the default BTUnknown, is omitted.
-                if(battleType != 0) {
+                if(battleType != BattleType.BTUnknown) {
                     _output.Write(3, (uint)battleType);
                 }
             }

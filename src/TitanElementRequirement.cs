@@ -55,7 +55,7 @@ namespace com.torvinex.wolf.config
             {
                 // Only a nonzero element value is written. When key 1 is absent, the reader keeps
                 // the field initializer.
-                if (elementType != 0) _output.Write(1, (uint)elementType);
+                if (elementType != TitanElementType.TitanElementFire) _output.Write(1, (uint)elementType);
             }
         }
         #endregion

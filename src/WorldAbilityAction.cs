@@ -71,7 +71,7 @@ namespace com.torvinex.wolf.config {
                 _output.Write(17, this);
                 _wbase = false;
             } else {
-                if(caster != 0) {
+                if(caster != AbilityTargets.Enemy) {
                     _output.Write(1, (uint)caster);
                 }
                 if(x != 0.0f) {

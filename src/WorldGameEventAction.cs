@@ -41,7 +41,7 @@ namespace com.torvinex.wolf.config {
                 _wbase = false;
             } else {
                 // Numeric zero (the default Init) is skipped on write.
-                if(type != 0) {
+                if(type != WorldGameEventType.Init) {
                     _output.Write(1, (uint)type);
                 }
             }

@@ -51,7 +51,7 @@ namespace com.torvinex.wolf.config {
                 if(!string.IsNullOrEmpty(key)) {
                     _output.Write(1, key);
                 }
-                if(mode != 0) {
+                if(mode != WorldVariableMode.Add) {
                     _output.Write(2, (uint)mode);
                 }
                 // A value of exactly 0 is omitted and read back as 0.
